@@ -1,0 +1,28 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class SavedDataTests
+{
+    [Fact]
+    public void ShieldsAndTheBestScoreOutliveARestartAndTheBestOnlyRises()
+    {
+        PlayerPrefs.path = Path.GetTempFileName();
+        AllStaticDataMiddle.PlayerMaxValue = 0;
+        Score.hudunValue = 4;
+        Score.scoreValue = 30;
+        AllStaticDataMiddle.savePlayerData();
+        Score.hudunValue = 2;
+        Score.scoreValue = 12;
+        AllStaticDataMiddle.savePlayerData();
+
+        AllStaticDataMiddle.PlayerMaxValue = 0;
+        AllStaticDataMiddle.PlayerHudun = 0;
+        AllStaticDataMiddle.initPlayerAllData();
+
+        Assert.Equal(30, AllStaticDataMiddle.PlayerMaxValue);
+        Assert.Equal(2, AllStaticDataMiddle.PlayerHudun);
+    }
+}
