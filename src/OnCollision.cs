@@ -9,9 +9,9 @@ using UnityEngine.UI;
 public class OnCollision : MonoBehaviour
 {
     public Vector3 wupinPos;
-    public int tool_time1;
+    public static int tool_time1;
     public int tool_time2;
-    public int tool_time3;
+    public static int tool_time3;
 
     public Transform jiansuAni;
     public Transform jiaxieAni;
@@ -29,9 +29,7 @@ public class OnCollision : MonoBehaviour
     void Start()
     {
         wupinPos = transform.position;
-        tool_time1 = 0;
         tool_time2 = 0;
-        tool_time3 = 0;
         // Each bottle calls this once when it is created.
         SetMusic.initBGM();
     }
@@ -45,10 +43,6 @@ public class OnCollision : MonoBehaviour
         {
             judgeISChangeSpeed();
         }
-        // Each falling bottle runs this, so effect timers tick once per live bottle per physics
-        // step.
-        setToolTime();
-        
     }
 
     void ChangeWupinPos()
@@ -110,8 +104,7 @@ public class OnCollision : MonoBehaviour
                 ToolsPrefabs.isWudi = true;
                 copyParticle(wudiAni);
                 Partical.isParticle_wudiKuang = true;
-                // Restarts this bottle's own timer; timers are per bottle while the flags are
-                // static.
+                // Restarts the shared timer, which ToolsPrefabs ticks once per physics step.
                 tool_time1 = 0;
             }
             else if (this.gameObject.tag == "huifu")
@@ -233,7 +226,7 @@ public class OnCollision : MonoBehaviour
     /// <summary>
     /// Effect lengths are counted in physics steps: invincibility and slowdown last 300 steps.
     /// </summary>
-    void setToolTime()
+    public static void setToolTime()
     {
         if (ToolsPrefabs.isWudi)
         {
@@ -270,17 +263,17 @@ public class OnCollision : MonoBehaviour
                 ToolsPrefabs.speed = ToolsPrefabs.speed - ((AllStaticDataMiddle.jiansuSpeedvalue * 0.3f) / 100f);
             }
 
-            // Steps 150 to 299 add back 0.7 times the reference spread over 150 steps, about full
-            // speed again at the end.
+            // Steps 150 to 299 add back the 0.3 of the reference taken, spread over 150 steps, so
+            // the speed is full again at the end.
             if (tool_time3 >= 150 && tool_time3 < 300)
             {
                 if (ToolsPrefabs.speed <= AllStaticDataMiddle.jiansuSpeedvalue)
                 {
-                    ToolsPrefabs.speed += (AllStaticDataMiddle.jiansuSpeedvalue * 0.7f) / 150;
+                    ToolsPrefabs.speed += (AllStaticDataMiddle.jiansuSpeedvalue * 0.3f) / 150;
                 }
                 else
                 {
-                    ToolsPrefabs.speed += (AllStaticDataMiddle.jiansuSpeedvalue * 0.7f) / 150;
+                    ToolsPrefabs.speed += (AllStaticDataMiddle.jiansuSpeedvalue * 0.3f) / 150;
                 }
             }
 

@@ -70,6 +70,7 @@ public class SetMusic : MonoBehaviour
             AllStaticDataMiddle.isOpenBtn_BGM = false;
             AllStaticDataMiddle.isOpenBGM = false;
             objBtn_Button_viode.GetComponent<Image>().sprite = video_off;
+            obj_BGM.GetComponent<AudioSource>().Pause();
             AllStaticDataMiddle.isChangeBGM = 0;
         }
         else
@@ -77,6 +78,7 @@ public class SetMusic : MonoBehaviour
             AllStaticDataMiddle.isOpenBtn_BGM = true;
             AllStaticDataMiddle.isOpenBGM = true;
             objBtn_Button_viode.GetComponent<Image>().sprite = video_open;
+            obj_BGM.GetComponent<AudioSource>().Play();
             AllStaticDataMiddle.isChangeBGM = 1;
         }
     }

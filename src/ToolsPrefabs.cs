@@ -46,6 +46,7 @@ using System;
         void FixedUpdate()
         {
             time_randWupin++;
+            OnCollision.setToolTime();
             // Spawn interval in physics steps: at speed 7 this is about 43 steps, and faster speed
             // makes it shorter.
             randCloneTime = 300 / speed;//新创建物品时间随着速度增加而减慢。

@@ -57,9 +57,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-
-        public static void InitState(int seed) => random = new System.Random(seed);
+        static readonly System.Random random = new System.Random();
 
         /// <summary>From min up to, never including, max.</summary>
         public static int Range(int min, int max) => random.Next(min, max);
