@@ -20,6 +20,8 @@ public class JsonMiddle : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        LoadJsonFile();
+        getAllID();
     }
 
     // Update is called once per frame
