@@ -64,7 +64,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value) => activeSelf = value;
@@ -148,8 +147,6 @@ namespace UnityEngine
                 (value?.children ?? Engine.roots).Add(this);
             }
         }
-
-        public int childCount => children.Count;
 
         public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
 
