@@ -10,7 +10,7 @@ static class Game
 {
     public static void Open(string scene)
     {
-        PlayerPrefs.path = Path.GetTempFileName();
+        ClearSaves();
         Time.timeScale = 1;
         AllStaticDataMiddle.isOpenBGM = AllStaticDataMiddle.isOpenBtn_BGM = AllStaticDataMiddle.isRandomTool = true;
         AllStaticDataMiddle.isChangeBGM = 1;
@@ -23,6 +23,13 @@ static class Game
         Loading.time = 0;
         Together.TGSDK.shown.Clear();
         Host.Load(scene);
+    }
+
+    /// <summary>Points the saved data at one file of the tests' own, empty, as on a first launch.</summary>
+    public static void ClearSaves()
+    {
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "PlayerPrefs-tests.txt");
+        File.Delete(PlayerPrefs.path);
     }
 
     public static void Run(string command) => Assert.Null(Host.Command(command));

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +6,7 @@ public class SavedDataTests
     [Fact]
     public void ShieldsAndTheBestScoreOutliveARestartAndTheBestOnlyRises()
     {
-        PlayerPrefs.path = Path.GetTempFileName();
+        Game.ClearSaves();
         AllStaticDataMiddle.PlayerMaxValue = 0;
         Score.hudunValue = 4;
         Score.scoreValue = 30;
