@@ -16,7 +16,7 @@ public class GameScene_set : MonoBehaviour
     }
 
     // Update is called once per frame
-    void FixedUpdate()
+    void Update()
     {
         judgeHudunIsUsing();
     }
@@ -57,7 +57,7 @@ public class GameScene_set : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every physics step, so the shield setting follows the toggle immediately.
+    /// Runs every frame, paused too, so the shield setting follows the toggle immediately.
     /// </summary>
     void judgeHudunIsUsing()
     {

@@ -39,8 +39,8 @@ public class JsonMiddle : MonoBehaviour
 
     void LoadJsonFile()
     {
-        // Reads from the asset folder through File IO; the file must be present at this path at
-        // runtime.
+        // Reads the patterns from the asset folder through File IO, so that file must be present at
+        // this path at runtime; the other three are loaded as Resources, packed into the build.
         string path = Application.dataPath + "/StreamingAssets/toolsArrayjson.json";
         string jsonText = File.ReadAllText(path);
         // ReadAllText throws on a missing file rather than returning null, so these checks never
@@ -49,20 +49,20 @@ public class JsonMiddle : MonoBehaviour
             return;
         toolsArrayjson = JsonMapper.ToObject(jsonText);
 
-        string path_Score = Application.dataPath + "/Resources/Scorejson.json";
-        string jsonText_Score = File.ReadAllText(path_Score);
+        string path_Score = "Scorejson";
+        string jsonText_Score = Resources.Load<TextAsset>(path_Score).text;
         if (jsonText_Score == null)
             return;
         Scorejson = JsonMapper.ToObject(jsonText_Score);
 
-        string path_tools = Application.dataPath + "/Resources/toolsjson.json";
-        string jsonText_tools = File.ReadAllText(path_tools);
+        string path_tools = "toolsjson";
+        string jsonText_tools = Resources.Load<TextAsset>(path_tools).text;
         if (jsonText_tools == null)
             return;
         toolsjson = JsonMapper.ToObject(jsonText_tools);
 
-        string path_reward = Application.dataPath + "/Resources/rewardjson.json";
-        string jsonText_reward = File.ReadAllText(path_reward);
+        string path_reward = "rewardjson";
+        string jsonText_reward = Resources.Load<TextAsset>(path_reward).text;
         if (jsonText_reward == null)
             return;
         rewardjson = JsonMapper.ToObject(jsonText_reward);

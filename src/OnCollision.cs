@@ -263,8 +263,8 @@ public class OnCollision : MonoBehaviour
                 ToolsPrefabs.speed = ToolsPrefabs.speed - ((AllStaticDataMiddle.jiansuSpeedvalue * 0.3f) / 100f);
             }
 
-            // Steps 150 to 299 add back the 0.3 of the reference taken, spread over 150 steps, so
-            // the speed is full again at the end.
+            // Steps 150 to 299 add back 0.3 of the reference, spread over 150 steps, and stop at
+            // the reference, so the speed is full again at the end.
             if (tool_time3 >= 150 && tool_time3 < 300)
             {
                 if (ToolsPrefabs.speed <= AllStaticDataMiddle.jiansuSpeedvalue)
@@ -273,7 +273,7 @@ public class OnCollision : MonoBehaviour
                 }
                 else
                 {
-                    ToolsPrefabs.speed += (AllStaticDataMiddle.jiansuSpeedvalue * 0.3f) / 150;
+                    ToolsPrefabs.speed = AllStaticDataMiddle.jiansuSpeedvalue;
                 }
             }
 

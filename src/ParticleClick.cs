@@ -9,10 +9,12 @@ public class ParticleClick : MonoBehaviour
     void Start()
     {
 
-        // A looping system makes this -1, and Invoke with a negative time runs at once, so looping
-        // effects are destroyed immediately.
+        // A looping system makes this -1: it has no end, so it is not destroyed on a timer.
         time = ParticleSystemLength();
-        Invoke("DestroySelf", time);
+        if (time >= 0)
+        {
+            Invoke("DestroySelf", time);
+        }
 
         print(ParticleSystemLength());
     }

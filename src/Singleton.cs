@@ -25,9 +25,9 @@ public class Singleton : MonoBehaviour {
         {
             if (instance == null)
             {
-                // Creating a MonoBehaviour with new leaves it without a GameObject, so the
-                // instance holds no scene data.
-                instance = new Singleton();
+                // The scene's instance holds the tools; without one, a new one is put on its own
+                // GameObject, as a component needs one.
+                instance = (Singleton)FindObjectOfType(typeof(Singleton)) ?? new GameObject("Singleton").AddComponent<Singleton>();
             }
             return Singleton.instance;
         }

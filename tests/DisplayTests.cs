@@ -32,10 +32,10 @@ public class DisplayTests
     [Fact]
     public void SharedToolListIsOneInstanceAndCreatePartPlaysTheNamedChild()
     {
-        Assert.Same(Singleton.Instance, Singleton.Instance);
-        Assert.Empty(Singleton.Instance.ALLTools);
-
         Game.Open("StartGameScene");
+        Singleton shared = new GameObject("tools").AddComponent<Singleton>();
+        Assert.Same(shared, Singleton.Instance);
+        Assert.Same(Singleton.Instance, Singleton.Instance);
         Transform holder = new GameObject("holder").transform;
         ParticleSystem part = new GameObject("asdasd").AddComponent<ParticleSystem>();
         part.transform.parent = holder;

@@ -94,7 +94,7 @@ public class MenuTests
         Assert.False(Game.Playing("audio_bgm"));
         Assert.Equal(y, bottle.transform.position.y);
         Assert.Equal(0, Score.scoreValue);
-        Assert.False(SettingScene.isUseShield);
+        Assert.True(SettingScene.isUseShield);
 
         Game.Run("click GameScene_set.returnCallBack");
         Assert.Equal(1, Time.timeScale);

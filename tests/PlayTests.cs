@@ -125,6 +125,12 @@ public class PlayTests
         Assert.False(ToolsPrefabs.isJiansu);
         Assert.Equal(19, ToolsPrefabs.speed);
         Assert.False(Game.OnScreen("jiansukuangAni1"));
+
+        Score.scoreValue = 0;
+        Host.Frame();
+        Game.NextBottle("jiansu").gameObject.SendMessage("OnMouseDown");
+        Game.Run("frames 296");
+        Assert.InRange(ToolsPrefabs.speed, 8.9f, 9.02f);
     }
 
     [Fact]
@@ -148,7 +154,7 @@ public class PlayTests
         emitting.startLifetime = 1;
         emitting.gameObject.AddComponent<ParticleClick>();
         Host.Frame();
-        Assert.Null(Game.Find("looping"));
+        Assert.NotNull(Game.Find("looping"));
         Assert.Equal(2.2f, emitting.GetComponent<ParticleClick>().time, 3);
     }
 

@@ -75,6 +75,22 @@ namespace UnityEngine
         public static string dataPath { get; set; } = Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory);
     }
 
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; }
+    }
+
+    /// <summary>The assets packed into the build: here the Resources folder beside the program.</summary>
+    public static class Resources
+    {
+        /// <summary>The text asset of that name, without its .json extension; null when there is none.</summary>
+        public static T Load<T>(string path) where T : Object
+        {
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
+            return File.Exists(file) ? new TextAsset { name = path, text = File.ReadAllText(file) } as T : null;
+        }
+    }
+
     public static class Screen
     {
         public static int width { get; private set; }
