@@ -71,7 +71,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        /// <summary>The folder that holds StreamingAssets and Resources; the program's own folder unless set.</summary>
+        /// <summary>The folder that holds StreamingAssets; the program's own folder unless set.</summary>
         public static string dataPath { get; set; } = Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory);
     }
 
