@@ -35,7 +35,7 @@ public class GameScene_set : MonoBehaviour
 
     public void returnCallBack()
     {
-        Time.timeScale = 1; ;
+        Time.timeScale = 1;
         setImage.transform.position = SetMusic._vect2;    
         // Restores music from the player's choice; any isChangeBGM other than 0 or 1 leaves
         // isOpenBGM unchanged.

@@ -49,20 +49,17 @@ public class JsonMiddle : MonoBehaviour
             return;
         toolsArrayjson = JsonMapper.ToObject(jsonText);
 
-        string path_Score = "Scorejson";
-        string jsonText_Score = Resources.Load<TextAsset>(path_Score).text;
+        string jsonText_Score = Resources.Load<TextAsset>("Scorejson").text;
         if (jsonText_Score == null)
             return;
         Scorejson = JsonMapper.ToObject(jsonText_Score);
 
-        string path_tools = "toolsjson";
-        string jsonText_tools = Resources.Load<TextAsset>(path_tools).text;
+        string jsonText_tools = Resources.Load<TextAsset>("toolsjson").text;
         if (jsonText_tools == null)
             return;
         toolsjson = JsonMapper.ToObject(jsonText_tools);
 
-        string path_reward = "rewardjson";
-        string jsonText_reward = Resources.Load<TextAsset>(path_reward).text;
+        string jsonText_reward = Resources.Load<TextAsset>("rewardjson").text;
         if (jsonText_reward == null)
             return;
         rewardjson = JsonMapper.ToObject(jsonText_reward);

@@ -146,79 +146,79 @@ public class OnCollision : MonoBehaviour
         }
         else if (Score.scoreValue >= 30 && Score.scoreValue < 50 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)11;
+            ToolsPrefabs.speed = 11;
         }
         else if (Score.scoreValue >= 50 && Score.scoreValue < 80 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)12;
+            ToolsPrefabs.speed = 12;
         }
         else if (Score.scoreValue >= 80 && Score.scoreValue < 110 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)13;
+            ToolsPrefabs.speed = 13;
         }
         else if (Score.scoreValue >= 110 && Score.scoreValue < 140 && !ToolsPrefabs.isJiansu)
         {
-           ToolsPrefabs.speed = (float)14;
+           ToolsPrefabs.speed = 14;
         }
         else if (Score.scoreValue >= 140 && Score.scoreValue < 180 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)15;
+            ToolsPrefabs.speed = 15;
         }
         else if (Score.scoreValue >= 180 && Score.scoreValue < 220 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)16;
+            ToolsPrefabs.speed = 16;
         }
         else if (Score.scoreValue >= 220 && Score.scoreValue < 260 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)17;
+            ToolsPrefabs.speed = 17;
         }
         else if (Score.scoreValue >= 260 && Score.scoreValue < 300 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)18;
+            ToolsPrefabs.speed = 18;
         }
         else if (Score.scoreValue >= 300 && Score.scoreValue < 330 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)19;
+            ToolsPrefabs.speed = 19;
         }
         else if (Score.scoreValue >= 330 && Score.scoreValue < 370 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)20;
+            ToolsPrefabs.speed = 20;
         }
         else if (Score.scoreValue >= 370 && Score.scoreValue < 450 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)21;
+            ToolsPrefabs.speed = 21;
         }
         else if (Score.scoreValue >= 450 && Score.scoreValue < 600 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)22;
+            ToolsPrefabs.speed = 22;
         }
         else if (Score.scoreValue >= 600 && Score.scoreValue < 750 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)22;
+            ToolsPrefabs.speed = 22;
         }
         else if (Score.scoreValue >= 750 && Score.scoreValue < 900 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)24;
+            ToolsPrefabs.speed = 24;
         }
         else if (Score.scoreValue >= 900 && Score.scoreValue < 1200 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)25;
+            ToolsPrefabs.speed = 25;
         }
         else if (Score.scoreValue >= 1200 && Score.scoreValue < 1500 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)26;
+            ToolsPrefabs.speed = 26;
         }
         else if (Score.scoreValue >= 1500 && Score.scoreValue < 1800 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)27;
+            ToolsPrefabs.speed = 27;
         }
         else if (Score.scoreValue >= 1800 && Score.scoreValue < 2000 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)28;
+            ToolsPrefabs.speed = 28;
         }
         else if (Score.scoreValue >= 2000 && !ToolsPrefabs.isJiansu)
         {
-            ToolsPrefabs.speed = (float)28;
+            ToolsPrefabs.speed = 28;
         }
 
     }
@@ -295,8 +295,7 @@ public class OnCollision : MonoBehaviour
     {
         Transform copy_particle = Instantiate(part);
         copy_particle.transform.parent = ToolsPrefabs.particle_wupin_parent.GetComponent<Transform>();
-        Vector3 pos = this.gameObject.transform.position;
-        copy_particle.transform.position = pos;
+        copy_particle.transform.position = this.gameObject.transform.position;
     }
 
     void copyParticleKuang(Transform part)

@@ -33,8 +33,7 @@ public class ParticleClick : MonoBehaviour
     public static void createPart()
     {
         // Uses the static trans, which must be set first; the child name must match exactly.
-        ParticleSystem ps = trans.Find("asdasd").GetComponent<ParticleSystem>();
-        ps.GetComponent<ParticleSystem>().Play();
+        trans.Find("asdasd").GetComponent<ParticleSystem>().Play();
     }
 
     /// <summary>

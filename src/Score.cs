@@ -52,16 +52,14 @@ public class Score : MonoBehaviour
         if (Time.timeScale == 1)
         {
             // Parks the game-over panel far off screen instead of disabling it.
-            Vector3 vect = new Vector3(11000, 0, 0);
-            gameOver_bg.transform.position = vect;
+            gameOver_bg.transform.position = new Vector3(11000, 0, 0);
             OnCollision.isCanOnclick = true;
         }
         else
         {
             OnCollision.isCanOnclick = false;
             setGameOverData();
-            Vector3 vect = new Vector3(0, 0, 0);
-            gameOver_bg.transform.position = vect;
+            gameOver_bg.transform.position = new Vector3(0, 0, 0);
         }
     }
 

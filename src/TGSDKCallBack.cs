@@ -255,9 +255,8 @@ public class TGSDKCallBack : MonoBehaviour
 
     void createTishiKuang()
     {
-       Vector3 vec = new Vector3(14, 46, 0);
        // The notice box is created at a fixed position and then moved under imageParents.
-       GameObject obj = Instantiate(prefabs_tishi,vec,this.transform.rotation);
+       GameObject obj = Instantiate(prefabs_tishi,new Vector3(14, 46, 0),this.transform.rotation);
        obj.transform.parent = imageParents;
     }
     

@@ -74,8 +74,7 @@ using System;
                 time_randWupin = 0;
                 tools_length++;
                 // Random.Range on ints excludes the upper bound, giving lanes 1 to 4.
-                int num = UnityEngine.Random.Range(1, 5);
-                randClone(num);//生成随机位置的障碍物和OK键
+                randClone(UnityEngine.Random.Range(1, 5));//生成随机位置的障碍物和OK键
             }
         }
 
