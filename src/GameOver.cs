@@ -62,12 +62,12 @@ public class GameOver : MonoBehaviour
     }
     
     /// <summary>
-    /// Resets lives to a fixed 3 and speed to the first tier of 9.
+    /// Resets lives to the starting count and speed to the first tier of 9.
     /// </summary>
     public static void initAllData()
     {
         Time.timeScale = 1;
-        Score.liveValue = 3;
+        Score.liveValue = AllStaticDataMiddle.PlayerLive;
         Score.scoreValue = 0;
         ToolsPrefabs.speed = 9f;
     }

@@ -240,7 +240,7 @@ public class OnCollision : MonoBehaviour
         }
         // Healing stays pending while lives are full and is used on the first step a life is
         // missing.
-        if (ToolsPrefabs.isHuifu && Score.liveValue < 3)
+        if (ToolsPrefabs.isHuifu && Score.liveValue < AllStaticDataMiddle.PlayerLive)
         {
             Score.liveValue++;
             ToolsPrefabs.isHuifu = false;

@@ -17,12 +17,12 @@ public class ScreenDisplay : MonoBehaviour {
             Camera cam = this.GetComponent<Camera>();
             //Fit the width by design. for example:width = 720, height = 1480, then orthographicSize = 740.
             float cameraWidth = cam.orthographicSize * 2 /Screen.height * Screen.width;//current width
-            // Only narrower screens are adjusted; wider ones keep the set size. The 667 is half of
-            // DesignHeigh, so the size is scaled relative to that base.
+            // Only narrower screens are adjusted; wider ones keep the set size. The size is scaled
+            // relative to half of DesignHeigh.
             if (cameraWidth < ScreenDisplay.DesignWidth)
             {
                 float designOrthographicSize = ScreenDisplay.DesignWidth / Screen.width * Screen.height;//Screen.width相当于设计分辨率
-                cam.orthographicSize = designOrthographicSize * (0.5f ) * (cam.orthographicSize / 667);
+                cam.orthographicSize = designOrthographicSize * (0.5f ) * (cam.orthographicSize / (DesignHeigh / 2));
             }
         }
 	}
